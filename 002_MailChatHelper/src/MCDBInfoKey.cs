@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+
+/// <summary>
+/// Keys name entries in the stored database info, e.g. its version.
+/// </summary>
+public enum MCDBInfoKey
+{
+		key_Version,
+
+}
