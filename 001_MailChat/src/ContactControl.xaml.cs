@@ -112,6 +112,42 @@ namespace MailChat
                 Dispatcher.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => { mGroup_PropertyChanged(sender, e); }));
         }
 
+        private void ShowContact()
+        {
+            if (mStaffInfo == null)
+            {
+                mStaffInfo = new ContactInfoControl();
+                grMain.Children.Add(mStaffInfo);
+            }
+            ShowPanel(mStaffInfo, mStaffInfo.btnSelectedChat, mMail);
+        }
+
+        private void ShowGroup()
+        {
+            if (mGroupInfo == null)
+            {
+                mGroupInfo = new GroupInfoControl();
+                grMain.Children.Add(mGroupInfo);
+            }
+            ShowPanel(mGroupInfo, mGroupInfo.btnSelectedChat, mGroup);
+        }
+
+        private void ShowPanel(UserControlMC panel, Button btnSelectedChat, object data)
+        {
+            panel.DataContext = data;
+            // A PropertyChanged redraw shows the same item again, so the handler is removed before
+            // it is attached.
+            btnSelectedChat.Click -= new RoutedEventHandler(btnSelectedChat_Click);
+            btnSelectedChat.Click += new RoutedEventHandler(btnSelectedChat_Click);
+            panel.Visibility = Visibility.Visible;
+            bdNoSelected.Visibility = Visibility.Collapsed;
+        }
+
+        private void btnSelectedChat_Click(object sender, RoutedEventArgs e)
+        {
+            btnAddChat_Click(sender, e);
+        }
+
         //取消已关注信件的事件
         private void ClearPropertyChanged()
         {
@@ -153,6 +189,10 @@ namespace MailChat
                     // The placeholder is shown until a detail panel replaces it. Only the
                     // department branch hides it here.
                     bdNoSelected.Visibility = Visibility.Visible;
+                    // A panel shown before is collapsed, so only the selected item's panel shows.
+                    foreach (UserControlMC panel in new UserControlMC[] { mStaffInfo, mDepartmentInfo, mGroupInfo })
+                        if (panel != null)
+                            panel.Visibility = Visibility.Collapsed;
 
                     if (conContactSelect.SelectedItems[0] is EISContactTreeViewItem)
                     {
@@ -321,6 +361,17 @@ namespace MailChat
             th.Name = "telChat.StartSearch";
             th.SetApartmentState(System.Threading.ApartmentState.STA);
             th.Start();
+        }
+
+        private void pSearch()
+        {
+            if (Dispatcher.CheckAccess())
+            {
+                IsFilter = true;
+                txtFilter.Focus();
+            }
+            else
+                Dispatcher.BeginInvoke(new System.Windows.Forms.MethodInvoker(pSearch));
         }
 
         //查找联系人框的事件
