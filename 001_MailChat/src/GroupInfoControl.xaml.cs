@@ -1,3 +1,7 @@
+using System.Windows;
+
+using MailChatControl;
+
 namespace MailChat
 {
     /// <summary>
@@ -8,6 +12,11 @@ namespace MailChat
         public GroupInfoControl()
         {
             InitializeComponent();
+        }
+
+        private void btnTransfer_Click(object sender, RoutedEventArgs e)
+        {
+            TransferGroupWindow.ShowTransfer((MCGroup)DataContext);
         }
     }
 }

@@ -15,7 +15,7 @@ public enum ContactTreeViewItemType
 }
 
 /// <summary>
-/// 主窗口: the contact panel.
+/// 主窗口: the contact panel, with the notice and shortcut buttons below it.
 /// </summary>
 public partial class MainWindow : WindowMC
 {
@@ -36,5 +36,15 @@ public partial class MainWindow : WindowMC
 	{
 		if (e.Key == Key.F1)
 			conContact.StartSearch();
+	}
+
+	private void btnSendNotice_Click(object sender, RoutedEventArgs e)
+	{
+		SendNoticeWindow.SendNotice();
+	}
+
+	private void btnShortcut_Click(object sender, RoutedEventArgs e)
+	{
+		new ShortcutInfoWindow { Owner = this }.ShowDialog();
 	}
 }

@@ -44,6 +44,7 @@ namespace MailChat
         /// </summary>
         public static void SendNotice()
         {
+            new SendNoticeWindow { Owner = App.AppWindow }.ShowDialog();
         }
 
         private void Window_Closed(object sender, EventArgs e)
@@ -104,7 +105,7 @@ namespace MailChat
 
         private void txtFilter_Filter(object sender, FilterEventArgs e)
         {
-            FilterItem(e.OldValue);
+            FilterItem(e.Filter);
         }
 
         private void FilterItem(string strFilter)
@@ -153,8 +154,7 @@ namespace MailChat
         /// <summary>
         /// Steps are shown by width, not visibility: column 4 holds the recipient picker, column 3
         /// the title and text, and column 5 a read-only preview. Only the shown column gets 189, so
-        /// SizeToContent shrinks the window to one panel. Any step number other than 1 or 2 changes
-        /// nothing.
+        /// SizeToContent shrinks the window to one panel.
         /// </summary>
         private void GoStep(int step)
         {
@@ -170,19 +170,23 @@ namespace MailChat
             else if (step == 2)
             {
                 lblTitle.Text = "发布通知 (2/2)";
+                grMain.ColumnDefinitions[5].Width = new GridLength(0);
                 grMain.ColumnDefinitions[4].Width = new GridLength(0);
-                // Column 5 is not reset here, so reaching step 2 from the preview relies on it
-                // already being 0.
                 grMain.ColumnDefinitions[3].Width = new GridLength(189);
+            }
+            else if (step == 3)
+            {
+                tbTitlePreview.Text = tbxTitle.Text;
+                tbPreview.Text = tbxNotice.Text;
+                grMain.ColumnDefinitions[5].Width = new GridLength(189);
+                grMain.ColumnDefinitions[4].Width = new GridLength(0);
+                grMain.ColumnDefinitions[3].Width = new GridLength(0);
             }
         }
 
-        /// <summary>
-        /// The step-2 finish button closes with a false DialogResult, the same as cancel.
-        /// </summary>
         private void btnNext2_Click(object sender, RoutedEventArgs e)
         {
-            ToClose();
+            GoStep(3);
         }
 
         private void btnBack3_Click(object sender, RoutedEventArgs e)

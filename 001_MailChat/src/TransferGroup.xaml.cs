@@ -46,7 +46,7 @@ namespace MailChat
             get
             {
                 List<MCMail> list = new List<MCMail>();
-                foreach (MailCheckedListViewItem item in lvMail.Items)
+                foreach (MailCheckedListViewItem item in mItems)
                     if (item.Checked && !list.Contains(item.Mail))
                         list.Add(item.Mail);
                 return list;
@@ -60,10 +60,18 @@ namespace MailChat
 
         public static void ShowTransfer(MCChatGroup mccgGroup)
         {
+            TransferGroupWindow tgw = new TransferGroupWindow { Owner = App.AppWindow, Chat = mccgGroup };
+            tgw.SetMails(mccgGroup.Members);
+            // The one checked member becomes the owner; setting Rooter redraws the group panel.
+            if (tgw.ShowDialog() == true && tgw.CheckedMails.Count == 1)
+                mccgGroup.Rooter = tgw.CheckedMails[0];
         }
 
         public void SetMails(List<MCMail> listMail)
         {
+            mMails = listMail;
+            mItems = listMail.Select(mail => new MailCheckedListViewItem(mail)).ToList();
+            txtFilter_Filter(txtFilter, new FilterEventArgs(txtFilter.Text, txtFilter.Text));
         }
 
         private void RefreshCheckedCount()
@@ -83,6 +91,7 @@ namespace MailChat
 
         private void btnTransfer_Click(object sender, RoutedEventArgs e)
         {
+            DialogResult = true;
             Close();
         }
 
@@ -144,6 +153,7 @@ namespace MailChat
         {
             if (mItems == null)
                 return;
+            mFilterValue = e.Filter;
             // A new collection is built on every filter change, so the list view never holds its
             // own copy of the checked state; it lives on the shared item objects. Before the items
             // are set, filtering does nothing.
@@ -153,9 +163,15 @@ namespace MailChat
                 select p);
         }
 
+        /// <summary>
+        /// A blank filter keeps every member; else the name or address must contain it.
+        /// </summary>
         private bool Filter(object objItem)
         {
-            return true;
+            MailCheckedListViewItem item = (MailCheckedListViewItem)objItem;
+            return string.IsNullOrWhiteSpace(mFilterValue)
+                || item.Name.IndexOf(mFilterValue, StringComparison.OrdinalIgnoreCase) >= 0
+                || item.Mail.Address.IndexOf(mFilterValue, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         /// <summary>
