@@ -1,4 +1,3 @@
-using MailChat;
 using MailChatControl;
 using Xunit;
 
