@@ -21,7 +21,8 @@ namespace MailChat
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            CloseThis();
+            DialogResult = false;
+            Close();
         }
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -68,8 +69,7 @@ namespace MailChat
 
         private void CloseThis()
         {
-            // Every way of closing this window reports true, including the close button, so
-            // callers cannot tell a cancel from a confirm.
+            // Only confirming with OK reports true; the close button reports false.
             DialogResult = true;
             Close();
         }
