@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using MailChatControl;
-using System.Security.Cryptography;
 using Tools;
 
 namespace MailChat

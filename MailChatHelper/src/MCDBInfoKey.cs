@@ -1,7 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-
-
 /// <summary>
 /// Keys name entries in the stored database info, e.g. its version.
 /// </summary>

@@ -1,7 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-
-
 namespace MailChatHelper
 {
 		/// <summary>
