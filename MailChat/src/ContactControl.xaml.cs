@@ -262,10 +262,7 @@ namespace MailChat
                     {
                         // The rotation pivots on the button centre. Angle 0 puts the add-chat
                         // button back upright when filtering ends.
-                        double dh = btnAddChat.Height;
-                        double dw = btnAddChat.Width;
-                        RotateTransform rt = new RotateTransform(0, dw / 2, dh / 2);
-                        btnAddChat.RenderTransform = rt;
+                        btnAddChat.RenderTransform = new RotateTransform(0, btnAddChat.Width / 2, btnAddChat.Height / 2);
 
                         lblTitle.Text = "联系人";
                         lblNumber.Visibility = Visibility.Visible;

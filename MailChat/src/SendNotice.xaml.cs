@@ -132,8 +132,7 @@ namespace MailChat
         {
             if (e.Key == System.Windows.Input.Key.F1)
             {
-                object osender = new object();
-                txtFilter_PreviewMouseDown(osender, null);
+                txtFilter_PreviewMouseDown(new object(), null);
             }
         }
 

@@ -182,8 +182,7 @@ namespace MailChat
         {
             if (e.Key == Key.F1)
             {
-                object osender = new object();
-                txtFilter_PreviewMouseDown(osender, null);
+                txtFilter_PreviewMouseDown(new object(), null);
             }
         }
 
