@@ -4,7 +4,7 @@ using Xunit;
 namespace MailChat.Tests
 {
     /// <summary>
-    /// The contact panel's search and chat jobs, through the services it calls, on the shipped
+    /// The contact panel's search and chat, through the services it calls, on the shipped
     /// Contacts.xml.
     /// </summary>
     public class ContactServiceTests
